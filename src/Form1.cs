@@ -61,8 +61,9 @@ namespace dravalio.schoolmaster.load_backupdb
                 backnames.Add(onlyname);
             }
 
-            // No sort is done here, so the display order is the reverse of the order
-            // Directory.GetFiles returns.
+            // Directory.GetFiles returns no set order, so the names are sorted first and then
+            // reversed: newest first.
+            backnames.Sort();
             backnames.Reverse();
 
             listView1.Items.Clear();
@@ -92,6 +93,7 @@ namespace dravalio.schoolmaster.load_backupdb
                 backnames.Add(onlyname);
             }
 
+            backnames.Sort();
             backnames.Reverse();
 
             listView2.Items.Clear();
@@ -110,15 +112,15 @@ namespace dravalio.schoolmaster.load_backupdb
         // -------------------------------------------
         void load_picture_image()
         {
-            this.pictureBox1.Image = Image.FromFile(@".\imag\computer1");
-            this.pictureBox2.Image = Image.FromFile(@".\imag\web_globel1");
+            this.pictureBox1.Image = Image.FromFile(@"./imag/computer1");
+            this.pictureBox2.Image = Image.FromFile(@"./imag/web_globel1");
 
             // 웹 자료 서버 경로명
-            g_server = "ban/" + IniControl.getIni(@".\usd.ini", "login", "ayear") + "/";
-            aban = IniControl.getIni(@".\usd.ini", "login", "aban");
+            g_server = "ban/" + IniControl.getIni(@"./usd.ini", "login", "ayear") + "/";
+            aban = IniControl.getIni(@"./usd.ini", "login", "aban");
 
-            button_cloudbackup.Image = Image.FromFile(@".\imag\web_up_arrow3");
-            button_cloudbokgu.Image = Image.FromFile(@".\imag\web_down_arrow3");
+            button_cloudbackup.Image = Image.FromFile(@"./imag/web_up_arrow3");
+            button_cloudbokgu.Image = Image.FromFile(@"./imag/web_down_arrow3");
         }
 
         // -----------------------------------------------------------
@@ -126,10 +128,10 @@ namespace dravalio.schoolmaster.load_backupdb
         // -----------------------------------------------------------
         void set_userdir()
         {
-            userdirr = IniControl.getIni(@".\usd.ini", "login", "user");
+            userdirr = IniControl.getIni(@"./usd.ini", "login", "user");
             // userdirr is also used as a relative working folder. userdir is its backup folder
             // under backup_db.
-            userdir = @"backup_db\" + userdirr;
+            userdir = @"backup_db/" + userdirr;
             if (!Directory.Exists(userdir))
             {
                 Directory.CreateDirectory(userdir);
@@ -191,7 +193,7 @@ namespace dravalio.schoolmaster.load_backupdb
                 // before the new archive makes 365. With 370 files, cnt is 6.
                 for (int i = 0; i < cnt; i++)
                 {
-                    File.Delete(userdir + @"\" + backnames[i]);
+                    File.Delete(userdir + @"/" + backnames[i]);
                 }
             }
 
@@ -212,7 +214,7 @@ namespace dravalio.schoolmaster.load_backupdb
             // files are included; subfolders are not archived.
             string[] zipfiles_ = Directory.GetFiles(userdirr);
 
-            string yourdir = Directory.GetCurrentDirectory() + @"\";
+            string yourdir = Directory.GetCurrentDirectory() + @"/";
             for (int i = 0; i < zipfiles_.Length; i++)
             {
                 // Prefixes the current directory so the zip call gets absolute paths.
@@ -220,7 +222,7 @@ namespace dravalio.schoolmaster.load_backupdb
             }
 
             kju_zip_class.kju_zip kz = new kju_zip_class.kju_zip();
-            if (kz.zip_files(zipfiles_, userdir + @"\" + dbname))
+            if (kz.zip_files(zipfiles_, userdir + @"/" + dbname))
             {
                 if (showmessage)
                 {
@@ -238,7 +240,7 @@ namespace dravalio.schoolmaster.load_backupdb
 
         public void backup_db_auto()
         {
-            string wakeupdir = IniControl.getIni(@".\usd.ini", "login", "user");
+            string wakeupdir = IniControl.getIni(@"./usd.ini", "login", "user");
             backup_db_auto(wakeupdir);
         }
 
@@ -249,7 +251,7 @@ namespace dravalio.schoolmaster.load_backupdb
         {
             string aa = user_dir;
 
-            string wakeupdir = @"backup_db\" + aa;  // backup_db\담임자id\...
+            string wakeupdir = @"backup_db/" + aa;  // backup_db\담임자id\...
 
             if (!Directory.Exists(wakeupdir))
             {
@@ -262,7 +264,7 @@ namespace dravalio.schoolmaster.load_backupdb
             // 기존 생성된 백업file 개수
             int max_backupdb_count = 365;
             // Any parse or read failure keeps 365 as the limit.
-            try { max_backupdb_count = int.Parse(IniControl.getIni(@".\usd.ini", "webupdown", "maxbdb")); } catch { } // 설정 저장 개수를 추출하고, 오류이면 말고
+            try { max_backupdb_count = int.Parse(IniControl.getIni(@"./usd.ini", "webupdown", "maxbdb")); } catch { } // 설정 저장 개수를 추출하고, 오류이면 말고
 
             List<string> daynames = new List<string>();
             string today_date_10 = t.Year + "_" + two_out(t.Month) + "_" + two_out(t.Day);
@@ -316,7 +318,7 @@ namespace dravalio.schoolmaster.load_backupdb
                 int cnt = (filenames.Length - max_backupdb_count) + 1;  // 1개를 추가하기 때문에 
                 for (int i = 0; i < cnt; i++)
                 {
-                    File.Delete(wakeupdir + @"\" + backnames2[i]);
+                    File.Delete(wakeupdir + @"/" + backnames2[i]);
                 }
             }
 
@@ -325,7 +327,7 @@ namespace dravalio.schoolmaster.load_backupdb
             // ============================================
             string[] zipfiles_ = Directory.GetFiles(aa);
 
-            string yourdir = Directory.GetCurrentDirectory() + @"\";
+            string yourdir = Directory.GetCurrentDirectory() + @"/";
             for (int i = 0; i < zipfiles_.Length; i++)
             {
                 zipfiles_[i] = yourdir + zipfiles_[i];
@@ -334,7 +336,7 @@ namespace dravalio.schoolmaster.load_backupdb
             kju_zip_class.kju_zip kz = new kju_zip_class.kju_zip();
             // The zip result is not checked and no message is shown, so a failed auto backup is
             // silent.
-            kz.zip_files(zipfiles_, wakeupdir + @"\" + dbname);
+            kz.zip_files(zipfiles_, wakeupdir + @"/" + dbname);
         }
 
         // ----------------------------------------------
@@ -343,7 +345,7 @@ namespace dravalio.schoolmaster.load_backupdb
         public void backup_db_auto_old(string user_dir)
         {
             string aa = user_dir;
-            string wakeupdir = @"backup_db\" + aa;  // backup_db\담임자id\...
+            string wakeupdir = @"backup_db/" + aa;  // backup_db\담임자id\...
             if (!Directory.Exists(wakeupdir))
             {
                 Directory.CreateDirectory(wakeupdir);
@@ -384,7 +386,7 @@ namespace dravalio.schoolmaster.load_backupdb
                 int cnt = (filenames.Length - max_backupdb_count) + 1;  // 1개를 추가하기 때문에 
                 for (int i = 0; i < cnt; i++)
                 {
-                    File.Delete(wakeupdir + @"\" + backnames[i]);
+                    File.Delete(wakeupdir + @"/" + backnames[i]);
                 }
             }
 
@@ -393,14 +395,14 @@ namespace dravalio.schoolmaster.load_backupdb
             // ============================================
             string[] zipfiles_ = Directory.GetFiles(aa);
 
-            string yourdir = Directory.GetCurrentDirectory() + @"\";
+            string yourdir = Directory.GetCurrentDirectory() + @"/";
             for (int i = 0; i < zipfiles_.Length; i++)
             {
                 zipfiles_[i] = yourdir + zipfiles_[i];
             }
 
             kju_zip_class.kju_zip kz = new kju_zip_class.kju_zip();
-            kz.zip_files(zipfiles_, wakeupdir + @"\" + dbname);
+            kz.zip_files(zipfiles_, wakeupdir + @"/" + dbname);
         }
 
         // ----------------------------------------------
@@ -442,12 +444,12 @@ namespace dravalio.schoolmaster.load_backupdb
         {
             Cursor.Current = Cursors.WaitCursor;  // 대기 상태
 
-            string ayear = IniControl.getIni(@".\usd.ini", "login", "ayear");
-            string ajiyuk = IniControl.getIni(@".\usd.ini", "login", "jiyuk");
-            string ahak = IniControl.getIni(@".\usd.ini", "login", "ahak");
-            string aban = IniControl.getIni(@".\usd.ini", "login", "aban");
-            string acurr = IniControl.getIni(@".\usd.ini", "login", "aname");
-            string adir = IniControl.getIni(@".\usd.ini", "login", "user");
+            string ayear = IniControl.getIni(@"./usd.ini", "login", "ayear");
+            string ajiyuk = IniControl.getIni(@"./usd.ini", "login", "jiyuk");
+            string ahak = IniControl.getIni(@"./usd.ini", "login", "ahak");
+            string aban = IniControl.getIni(@"./usd.ini", "login", "aban");
+            string acurr = IniControl.getIni(@"./usd.ini", "login", "aname");
+            string adir = IniControl.getIni(@"./usd.ini", "login", "user");
 
             // db 가져오기
             string dbname = "";
@@ -457,7 +459,7 @@ namespace dravalio.schoolmaster.load_backupdb
             else { dbname = listView1.SelectedItems[0].Text; }
 
             // 해당 db을 임시폴더에 먼저 보관
-            string tmpfolder = @".\bin";
+            string tmpfolder = @"./bin";
             // The folder is emptied and recreated so it holds only this archive's files. Anything
             // else kept in .\bin is lost.
             if (Directory.Exists(tmpfolder))
@@ -465,14 +467,14 @@ namespace dravalio.schoolmaster.load_backupdb
                 Directory.Delete(tmpfolder, true);          // true이면 하위 폴더와 파일까지 모두 자동 삭제  
             }
             Directory.CreateDirectory(tmpfolder);
-            string copyto_userdir = @".\" + adir + @"\";
+            string copyto_userdir = @"./" + adir + @"/";
 
             kju_zip_class.kju_zip kz = new kju_zip_class.kju_zip();
-            if (kz.unzip_files(userdir + @"\" + dbname, tmpfolder))
+            if (kz.unzip_files(userdir + @"/" + dbname, tmpfolder))
             {
                 // 백업할 지도 체크하기
                 if (IniControl.getIni(copyto_userdir + "usd.ini", "login", "aname") != acurr ||
-                    IniControl.getIni(@".\usd.ini", "login", "user") != adir)
+                    IniControl.getIni(@"./usd.ini", "login", "user") != adir)
                 {
                     // periodini 값을 reset
                     IniControl.setIni(copyto_userdir + "usd.ini", "login", "jiyuk", ajiyuk);
@@ -527,7 +529,7 @@ namespace dravalio.schoolmaster.load_backupdb
             if (dr == DialogResult.Yes)
             {
                 // The hidden first column holds the file name, which is used to build the path.
-                File.Delete(userdir + @"\" + listView1.SelectedItems[0].Text);
+                File.Delete(userdir + @"/" + listView1.SelectedItems[0].Text);
                 this.load_backdb();
             }
             popup.Dispose();
@@ -590,7 +592,7 @@ namespace dravalio.schoolmaster.load_backupdb
             DialogResult dr = popup.ShowDialog();
             if (dr == DialogResult.Yes)
             {
-                File.Delete(userdir + @"\" + listView2.SelectedItems[0].Text);
+                File.Delete(userdir + @"/" + listView2.SelectedItems[0].Text);
                 this.load_backdb_auto();
             }
             popup.Dispose();
@@ -663,9 +665,9 @@ namespace dravalio.schoolmaster.load_backupdb
             // -------------------------------------------
             // 클라우드에 직접 백업한 자료들 가져오기 
             // -------------------------------------------
-            string ayear = IniControl.getIni(@".\usd.ini", "login", "ayear");
+            string ayear = IniControl.getIni(@"./usd.ini", "login", "ayear");
             string webpath = "ban/" + ayear + "/";
-            if (aban == "") { aban = IniControl.getIni(@".\usd.ini", "login", "aban"); }
+            if (aban == "") { aban = IniControl.getIni(@"./usd.ini", "login", "aban"); }
             // Contains, not StartsWith, so any listed name holding "ba_<aban>_" anywhere is taken.
             string thebackupfilename = "ba_" + aban + "_";
             List<string> filenames = web.load_filename_from_web_noform(webpath);
