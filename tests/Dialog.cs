@@ -33,7 +33,7 @@ static class Dialog
     static Process server;
 
     // The working folder: the program's files, two *.db and the user's copy of them.
-    public static string Work(string user = "teacher1")
+    public static void Work(string user = "teacher1")
     {
         string from = AppDomain.CurrentDomain.BaseDirectory, dir = Path.Combine(Path.GetTempPath(), "lbdb_" + Guid.NewGuid().ToString("N"));
         Directory.CreateDirectory(Path.Combine(dir, "imag"));
@@ -45,7 +45,6 @@ static class Dialog
         File.WriteAllText("출결.db", "attendance");
         File.WriteAllText("교과의견.db", "opinion");
         new dravalio.schoolmaster.arrange_ending.Form1(1, "teacher1").copy_userdir();
-        return dir;
     }
 
     public static void Server(string address)
@@ -175,7 +174,6 @@ static class Dialog
         {
             UseShellExecute = false, RedirectStandardOutput = true, RedirectStandardError = true
         });
-        server.ErrorDataReceived += (s, e) => { };
         server.BeginErrorReadLine();
         server.BeginOutputReadLine();
         for (int i = 0; i < 50; i++)
