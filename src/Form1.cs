@@ -685,7 +685,14 @@ namespace dravalio.schoolmaster.load_backupdb
             event_webthred ie = new event_webthred(do_working_threadwork);
             // Invoke runs do_working_threadwork on the UI thread and blocks this worker until it
             // returns. The worker itself never touches a control.
-            this.Invoke(ie, new object[] { act1.Trim() + "レ" + act2.Trim() + "レ" + yup });
+            try
+            {
+                this.Invoke(ie, new object[] { act1.Trim() + "レ" + act2.Trim() + "レ" + yup });
+            }
+            catch (InvalidOperationException)
+            {
+                // 결과가 오기 전에 닫힌 폼: 고칠 label이 없음
+            }
         }
 
         // delegate is using invoke 
@@ -821,11 +828,11 @@ namespace dravalio.schoolmaster.load_backupdb
 
                 popup.kju_X_move = -10;
                 DialogResult dd = popup.ShowDialog();
-                // Only No aborts. Yes, Cancel or closing the popup all go on to the restore.
                 if (dd == DialogResult.Yes) { }
-                else if (dd == DialogResult.No) { return; }
+                else { popup.Dispose(); return; }
                 popup.Dispose();
             }
+            else { return; }
 
             bokwon_cloud_db();
         }
@@ -855,9 +862,10 @@ namespace dravalio.schoolmaster.load_backupdb
                 popup.kju_X_move = -10;
                 DialogResult dd = popup.ShowDialog();
                 if (dd == DialogResult.Yes) { }
-                else if (dd == DialogResult.No) { return; }
+                else { popup.Dispose(); return; }
                 popup.Dispose();
             }
+            else { return; }
 
             bokwon_cloud_db();
         }
@@ -927,7 +935,7 @@ namespace dravalio.schoolmaster.load_backupdb
             popup.kju_X_move = -10;
             DialogResult dd = popup.ShowDialog();
             if (dd == DialogResult.Yes) { }
-            else if (dd == DialogResult.No) { return; }
+            else { popup.Dispose(); return; }
             popup.Dispose();
 
             Cursor.Current = Cursors.WaitCursor;  // 대기 상태
@@ -981,7 +989,7 @@ namespace dravalio.schoolmaster.load_backupdb
             popup.kju_X_move = -10;
             DialogResult dd = popup.ShowDialog();
             if (dd == DialogResult.Yes) { }
-            else if (dd == DialogResult.No) { return; }
+            else { popup.Dispose(); return; }
             popup.Dispose();
 
             Cursor.Current = Cursors.WaitCursor;  // 대기 상태

@@ -61,7 +61,9 @@ public class CloudTests
     {
         Dialog.Work();
         Dialog.PutCloud("b_3-2_a", "auto");
-        Dialog.Run(new[] { "예" }, Dialog.Link("linkLabel2"));
+        // The question closed unanswered loads nothing; the second one is answered.
+        Dialog.Run(new[] { "", "예" }, Dialog.Link("linkLabel2"), Dialog.Link("linkLabel2"));
+        Assert.Equal(2, Dialog.Seen.Count);
         Assert.Equal("auto", File.ReadAllText("출결.db"));
         Assert.Single(Directory.GetFiles("backup_db/teacher1", "*.smbd"));
     }
@@ -78,12 +80,13 @@ public class CloudTests
     }
 
     [Fact]
-    public void Missing_cloud_files_show_none_and_a_load_of_them_fails()
+    public void Missing_cloud_files_show_none_the_restore_button_does_nothing_and_a_load_fails()
     {
         Dialog.Work();
-        Form1 f = Dialog.Run(new[] { "확 인" }, d => Text(d, "linkLabel1") == "백업된 파일 없음." && Text(d, "linkLabel2") == "자동 백업된 파일 없음.",
-            Dialog.Click("button_cloudbokgu"));
-        Assert.Equal(new[] { "클라우드 자료를 불러오는데 실패했습니다." }, Dialog.Seen);
+        Dialog.Run(new[] { "예", "확 인" }, d => Text(d, "linkLabel1") == "백업된 파일 없음." && Text(d, "linkLabel2") == "자동 백업된 파일 없음.",
+            Dialog.Click("button_cloudbokgu"), Dialog.Link("linkLabel2"));
+        Assert.Equal(2, Dialog.Seen.Count);
+        Assert.Equal("클라우드 자료를 불러오는데 실패했습니다.", Dialog.Seen[1]);
         Assert.Equal("attendance", File.ReadAllText("출결.db"));
     }
 
