@@ -429,7 +429,7 @@ namespace dravalio.schoolmaster.load_backupdb
             if (listView1.SelectedItems.Count == 0) { return; }
             // Shown 15 pixels above the release point, relative to the list.
             Point dd = new Point(e.X, e.Y - 15);
-            this.contextMenuStrip1.Show((Control)listView1, dd);
+            this.contextMenuStrip1.Show(listView1, dd);
         }
 
         // --------------------------------------------------------
@@ -489,11 +489,11 @@ namespace dravalio.schoolmaster.load_backupdb
                 if (aban == "교육과정담당자") { yesadmindb = true; }
                 // The properties below must be set before ShowDialog, since the popup reads them
                 // when shown.
-                Form p_ = new dravalio.schoolmaster.db_out_in.pop_selectdb(tmpfolder, this.Location, this.Size);
-                ((dravalio.schoolmaster.db_out_in.pop_selectdb)p_).Isadmin_db = yesadmindb;
-                ((dravalio.schoolmaster.db_out_in.pop_selectdb)p_).Notsame_year = false;
-                ((dravalio.schoolmaster.db_out_in.pop_selectdb)p_).Different_user = false; // 사람 다름 반 확인. 설정을 안해주면 무조건 다름으로 나와 버림 
-                ((dravalio.schoolmaster.db_out_in.pop_selectdb)p_).Userdir = userdirr;
+                dravalio.schoolmaster.db_out_in.pop_selectdb p_ = new dravalio.schoolmaster.db_out_in.pop_selectdb(tmpfolder, this.Location, this.Size);
+                p_.Isadmin_db = yesadmindb;
+                p_.Notsame_year = false;
+                p_.Different_user = false; // 사람 다름 반 확인. 설정을 안해주면 무조건 다름으로 나와 버림 
+                p_.Userdir = userdirr;
                 p_.ShowDialog();
 
                 // Closes this dialog after the selection popup returns, whatever was chosen there.
@@ -520,7 +520,7 @@ namespace dravalio.schoolmaster.load_backupdb
                               "예", "아니오", "취소", kjuclass.Form1.poptext_aligion.Community);
             popup.kju_margin_x = 20;
             popup.kju_image_view = true;
-            popup.kju_image_size = new Size(40, 40); ;
+            popup.kju_image_size = new Size(40, 40);
             popup.kju_image = kjuclass.Form1.image_selection.check1_48;
             popup.kju_Parent_location = this.Location;
             popup.kju_Parent_size = this.Size;
@@ -551,7 +551,7 @@ namespace dravalio.schoolmaster.load_backupdb
             kjuclass.Form1 popup = new kjuclass.Form1(1, true, aa, "확 인", "아니오", "취소", kjuclass.Form1.poptext_aligion.Community);
             popup.kju_margin_x = 20;
             popup.kju_image_view = true;
-            popup.kju_image_size = new System.Drawing.Size(40, 40); ;
+            popup.kju_image_size = new System.Drawing.Size(40, 40);
             popup.kju_image = icon;
             popup.kju_Parent_location = this.Location;
             popup.kju_Parent_size = this.Size;
@@ -567,7 +567,7 @@ namespace dravalio.schoolmaster.load_backupdb
         {
             if (listView2.SelectedItems.Count == 0) { return; }
             Point dd = new Point(e.X, e.Y - 15);
-            this.contextMenuStrip3.Show((Control)listView2, dd);
+            this.contextMenuStrip3.Show(listView2, dd);
         }
 
         private void toolStripMenuItem2_Click(object sender, EventArgs e)
@@ -584,7 +584,7 @@ namespace dravalio.schoolmaster.load_backupdb
                               "예", "아니오", "취소", kjuclass.Form1.poptext_aligion.Community);
             popup.kju_margin_x = 20;
             popup.kju_image_view = true;
-            popup.kju_image_size = new Size(40, 40); ;
+            popup.kju_image_size = new Size(40, 40);
             popup.kju_image = kjuclass.Form1.image_selection.check1_48;
             popup.kju_Parent_location = this.Location;
             popup.kju_Parent_size = this.Size;
@@ -704,9 +704,9 @@ namespace dravalio.schoolmaster.load_backupdb
                 //  전달받은 메시지 조각내기
                 // ----------------------------
                 string[] filename_travel = aaaa.Split('レ');
-                string connect_timefile1 = filename_travel[0].ToString();
-                string connect_timefile2 = filename_travel[1].ToString();
-                string conne = filename_travel[2].ToString();
+                string connect_timefile1 = filename_travel[0];
+                string connect_timefile2 = filename_travel[1];
+                string conne = filename_travel[2];
 
                 // The test covers the whole message, including file names, not only the two
                 // timestamps.
@@ -821,7 +821,7 @@ namespace dravalio.schoolmaster.load_backupdb
                 kjuclass.Form1 popup = new kjuclass.Form1(2, true, tj, "예", "아니오", "취소", kjuclass.Form1.poptext_aligion.Community);
                 popup.kju_margin_x = 20;
                 popup.kju_image_view = true;
-                popup.kju_image_size = new System.Drawing.Size(40, 40); ;
+                popup.kju_image_size = new System.Drawing.Size(40, 40);
                 popup.kju_image = kjuclass.Form1.image_selection.check1_48;
                 popup.kju_Parent_location = this.Location;
                 popup.kju_Parent_size = this.Size;
@@ -854,7 +854,7 @@ namespace dravalio.schoolmaster.load_backupdb
                 kjuclass.Form1 popup = new kjuclass.Form1(2, true, tj, "예", "아니오", "취소", kjuclass.Form1.poptext_aligion.Community);
                 popup.kju_margin_x = 20;
                 popup.kju_image_view = true;
-                popup.kju_image_size = new System.Drawing.Size(40, 40); ;
+                popup.kju_image_size = new System.Drawing.Size(40, 40);
                 popup.kju_image = kjuclass.Form1.image_selection.check1_48;
                 popup.kju_Parent_location = this.Location;
                 popup.kju_Parent_size = this.Size;
@@ -927,7 +927,7 @@ namespace dravalio.schoolmaster.load_backupdb
             kjuclass.Form1 popup = new kjuclass.Form1(2, true, tj, "예", "아니오", "취소", kjuclass.Form1.poptext_aligion.Community);
             popup.kju_margin_x = 20;
             popup.kju_image_view = true;
-            popup.kju_image_size = new System.Drawing.Size(40, 40); ;
+            popup.kju_image_size = new System.Drawing.Size(40, 40);
             popup.kju_image = kjuclass.Form1.image_selection.check1_48;
             popup.kju_Parent_location = this.Location;
             popup.kju_Parent_size = this.Size;
@@ -981,7 +981,7 @@ namespace dravalio.schoolmaster.load_backupdb
             kjuclass.Form1 popup = new kjuclass.Form1(2, true, tj, "예", "아니오", "취소", kjuclass.Form1.poptext_aligion.Community);
             popup.kju_margin_x = 20;
             popup.kju_image_view = true;
-            popup.kju_image_size = new System.Drawing.Size(40, 40); ;
+            popup.kju_image_size = new System.Drawing.Size(40, 40);
             popup.kju_image = kjuclass.Form1.image_selection.question_64;
             popup.kju_Parent_location = this.Location;
             popup.kju_Parent_size = this.Size;
