@@ -240,8 +240,7 @@ namespace dravalio.schoolmaster.load_backupdb
 
         public void backup_db_auto()
         {
-            string wakeupdir = IniControl.getIni(@"./usd.ini", "login", "user");
-            backup_db_auto(wakeupdir);
+            backup_db_auto(IniControl.getIni(@"./usd.ini", "login", "user"));
         }
 
         // ----------------------------------------------
@@ -249,9 +248,7 @@ namespace dravalio.schoolmaster.load_backupdb
         // ----------------------------------------------
         public void backup_db_auto(string user_dir)
         {
-            string aa = user_dir;
-
-            string wakeupdir = @"backup_db/" + aa;  // backup_db\담임자id\...
+            string wakeupdir = @"backup_db/" + user_dir;  // backup_db\담임자id\...
 
             if (!Directory.Exists(wakeupdir))
             {
@@ -325,7 +322,7 @@ namespace dravalio.schoolmaster.load_backupdb
             // ============================================
             // 자료를 zip으로 백업
             // ============================================
-            string[] zipfiles_ = Directory.GetFiles(aa);
+            string[] zipfiles_ = Directory.GetFiles(user_dir);
 
             string yourdir = Directory.GetCurrentDirectory() + @"/";
             for (int i = 0; i < zipfiles_.Length; i++)
@@ -344,8 +341,7 @@ namespace dravalio.schoolmaster.load_backupdb
         // ----------------------------------------------
         public void backup_db_auto_old(string user_dir)
         {
-            string aa = user_dir;
-            string wakeupdir = @"backup_db/" + aa;  // backup_db\담임자id\...
+            string wakeupdir = @"backup_db/" + user_dir;  // backup_db\담임자id\...
             if (!Directory.Exists(wakeupdir))
             {
                 Directory.CreateDirectory(wakeupdir);
@@ -393,7 +389,7 @@ namespace dravalio.schoolmaster.load_backupdb
             // ============================================
             // 자료를 zip으로 백업
             // ============================================
-            string[] zipfiles_ = Directory.GetFiles(aa);
+            string[] zipfiles_ = Directory.GetFiles(user_dir);
 
             string yourdir = Directory.GetCurrentDirectory() + @"/";
             for (int i = 0; i < zipfiles_.Length; i++)
@@ -444,7 +440,6 @@ namespace dravalio.schoolmaster.load_backupdb
         {
             Cursor.Current = Cursors.WaitCursor;  // 대기 상태
 
-            string ayear = IniControl.getIni(@"./usd.ini", "login", "ayear");
             string ajiyuk = IniControl.getIni(@"./usd.ini", "login", "jiyuk");
             string ahak = IniControl.getIni(@"./usd.ini", "login", "ahak");
             string aban = IniControl.getIni(@"./usd.ini", "login", "aban");
@@ -556,7 +551,7 @@ namespace dravalio.schoolmaster.load_backupdb
             popup.kju_Parent_location = this.Location;
             popup.kju_Parent_size = this.Size;
             popup.kju_X_move = -10;
-            DialogResult dr = popup.ShowDialog();
+            popup.ShowDialog();
             popup.Dispose();
         }
 
