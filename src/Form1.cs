@@ -823,8 +823,7 @@ namespace dravalio.schoolmaster.load_backupdb
 
                 popup.kju_X_move = -10;
                 DialogResult dd = popup.ShowDialog();
-                if (dd == DialogResult.Yes) { }
-                else { popup.Dispose(); return; }
+                if (dd != DialogResult.Yes) { popup.Dispose(); return; }
                 popup.Dispose();
             }
             else { return; }
@@ -856,8 +855,7 @@ namespace dravalio.schoolmaster.load_backupdb
 
                 popup.kju_X_move = -10;
                 DialogResult dd = popup.ShowDialog();
-                if (dd == DialogResult.Yes) { }
-                else { popup.Dispose(); return; }
+                if (dd != DialogResult.Yes) { popup.Dispose(); return; }
                 popup.Dispose();
             }
             else { return; }
@@ -929,8 +927,7 @@ namespace dravalio.schoolmaster.load_backupdb
 
             popup.kju_X_move = -10;
             DialogResult dd = popup.ShowDialog();
-            if (dd == DialogResult.Yes) { }
-            else { popup.Dispose(); return; }
+            if (dd != DialogResult.Yes) { popup.Dispose(); return; }
             popup.Dispose();
 
             Cursor.Current = Cursors.WaitCursor;  // 대기 상태
@@ -983,8 +980,7 @@ namespace dravalio.schoolmaster.load_backupdb
 
             popup.kju_X_move = -10;
             DialogResult dd = popup.ShowDialog();
-            if (dd == DialogResult.Yes) { }
-            else { popup.Dispose(); return; }
+            if (dd != DialogResult.Yes) { popup.Dispose(); return; }
             popup.Dispose();
 
             Cursor.Current = Cursors.WaitCursor;  // 대기 상태
