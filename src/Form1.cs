@@ -404,9 +404,9 @@ namespace dravalio.schoolmaster.load_backupdb
         // ----------------------------------------------
         //  한 자리수를 두자리수로 바꿔주기 
         // ----------------------------------------------
-        string two_out(int aa)
+        string two_out(int num)
         {
-            string row = aa.ToString();
+            string row = num.ToString();
 
             // Month, day, hour, minute and second are 0..59, so the result is always two digits
             // and names keep sorting by time.
@@ -484,12 +484,12 @@ namespace dravalio.schoolmaster.load_backupdb
                 if (aban == "교육과정담당자") { yesadmindb = true; }
                 // The properties below must be set before ShowDialog, since the popup reads them
                 // when shown.
-                dravalio.schoolmaster.db_out_in.pop_selectdb p_ = new dravalio.schoolmaster.db_out_in.pop_selectdb(tmpfolder, this.Location, this.Size);
-                p_.Isadmin_db = yesadmindb;
-                p_.Notsame_year = false;
-                p_.Different_user = false; // 사람 다름 반 확인. 설정을 안해주면 무조건 다름으로 나와 버림 
-                p_.Userdir = userdirr;
-                p_.ShowDialog();
+                dravalio.schoolmaster.db_out_in.pop_selectdb selectdb = new dravalio.schoolmaster.db_out_in.pop_selectdb(tmpfolder, this.Location, this.Size);
+                selectdb.Isadmin_db = yesadmindb;
+                selectdb.Notsame_year = false;
+                selectdb.Different_user = false; // 사람 다름 반 확인. 설정을 안해주면 무조건 다름으로 나와 버림 
+                selectdb.Userdir = userdirr;
+                selectdb.ShowDialog();
 
                 // Closes this dialog after the selection popup returns, whatever was chosen there.
                 // copy_to_workingdir stays unchanged on this path.
@@ -541,9 +541,9 @@ namespace dravalio.schoolmaster.load_backupdb
             contextMenuStrip2.Show(this, xd);
         }
 
-        private void show_popup_message(string aa, kjuclass.Form1.image_selection icon)
+        private void show_popup_message(string message, kjuclass.Form1.image_selection icon)
         {
-            kjuclass.Form1 popup = new kjuclass.Form1(1, true, aa, "확 인", "아니오", "취소", kjuclass.Form1.poptext_aligion.Community);
+            kjuclass.Form1 popup = new kjuclass.Form1(1, true, message, "확 인", "아니오", "취소", kjuclass.Form1.poptext_aligion.Community);
             popup.kju_margin_x = 20;
             popup.kju_image_view = true;
             popup.kju_image_size = new System.Drawing.Size(40, 40);
@@ -622,9 +622,9 @@ namespace dravalio.schoolmaster.load_backupdb
             // gone.
             if (copy_to_workingdir)
             {
-                dravalio.schoolmaster.db_out_in.Form1 okok = new dravalio.schoolmaster.db_out_in.Form1(1);
-                okok.copydb_fromuser_toworkdir();
-                okok.Dispose();
+                dravalio.schoolmaster.db_out_in.Form1 dbinout = new dravalio.schoolmaster.db_out_in.Form1(1);
+                dbinout.copydb_fromuser_toworkdir();
+                dbinout.Dispose();
             }
         }
 
@@ -666,13 +666,13 @@ namespace dravalio.schoolmaster.load_backupdb
             // Contains, not StartsWith, so any listed name holding "ba_<aban>_" anywhere is taken.
             string thebackupfilename = "ba_" + aban + "_";
             List<string> filenames = web.load_filename_from_web_noform(webpath);
-            string yup = "";
-            foreach (string kk in filenames)
+            string backupfiles = "";
+            foreach (string afile in filenames)
             {
-                if (kk.Contains(thebackupfilename))
-                    yup += kk + "コ";  // 구분
+                if (afile.Contains(thebackupfilename))
+                    backupfiles += afile + "コ";  // 구분
             }
-            yup.TrimEnd('コ');
+            backupfiles.TrimEnd('コ');
 
             web.Dispose();
 
@@ -682,7 +682,7 @@ namespace dravalio.schoolmaster.load_backupdb
             // returns. The worker itself never touches a control.
             try
             {
-                this.Invoke(ie, new object[] { act1.Trim() + "レ" + act2.Trim() + "レ" + yup });
+                this.Invoke(ie, new object[] { act1.Trim() + "レ" + act2.Trim() + "レ" + backupfiles });
             }
             catch (InvalidOperationException)
             {
@@ -691,21 +691,21 @@ namespace dravalio.schoolmaster.load_backupdb
         }
 
         // delegate is using invoke 
-        private void do_working_threadwork(string aaaa)
+        private void do_working_threadwork(string msg)
         {
             try
             {
                 // ----------------------------
                 //  전달받은 메시지 조각내기
                 // ----------------------------
-                string[] filename_travel = aaaa.Split('レ');
+                string[] filename_travel = msg.Split('レ');
                 string connect_timefile1 = filename_travel[0];
                 string connect_timefile2 = filename_travel[1];
                 string conne = filename_travel[2];
 
                 // The test covers the whole message, including file names, not only the two
                 // timestamps.
-                if (aaaa.Contains("ロ"))
+                if (msg.Contains("ロ"))
                 {
                     web_hamsu.Form1 web_internet = new web_hamsu.Form1(1);
                     if (connect_timefile1 == "ロ" || connect_timefile1.Length > 30)
@@ -812,8 +812,8 @@ namespace dravalio.schoolmaster.load_backupdb
             // 클라우드 연결 중에는 누를 수 없음           
             if (linkLabel1.Text.Contains("-"))
             {
-                string tj = linkLabel1.Text + " 에 저장한 자료를 불러오겠습니까?";
-                kjuclass.Form1 popup = new kjuclass.Form1(2, true, tj, "예", "아니오", "취소", kjuclass.Form1.poptext_aligion.Community);
+                string question = linkLabel1.Text + " 에 저장한 자료를 불러오겠습니까?";
+                kjuclass.Form1 popup = new kjuclass.Form1(2, true, question, "예", "아니오", "취소", kjuclass.Form1.poptext_aligion.Community);
                 popup.kju_margin_x = 20;
                 popup.kju_image_view = true;
                 popup.kju_image_size = new System.Drawing.Size(40, 40);
@@ -844,8 +844,8 @@ namespace dravalio.schoolmaster.load_backupdb
 
             if (linkLabel1.Text.Contains("-"))
             {
-                string tj = linkLabel1.Text + " 에 저장한 자료를 불러오겠습니까?";
-                kjuclass.Form1 popup = new kjuclass.Form1(2, true, tj, "예", "아니오", "취소", kjuclass.Form1.poptext_aligion.Community);
+                string question = linkLabel1.Text + " 에 저장한 자료를 불러오겠습니까?";
+                kjuclass.Form1 popup = new kjuclass.Form1(2, true, question, "예", "아니오", "취소", kjuclass.Form1.poptext_aligion.Community);
                 popup.kju_margin_x = 20;
                 popup.kju_image_view = true;
                 popup.kju_image_size = new System.Drawing.Size(40, 40);
@@ -865,9 +865,9 @@ namespace dravalio.schoolmaster.load_backupdb
 
         private void bokwon_cloud_db()
         {
-            dravalio.schoolmaster.db_out_in.Form1 weekread = new dravalio.schoolmaster.db_out_in.Form1(1, this.Location, this.Size);
-            weekread.load_cloudbackdb_copy_ornot(false);
-            weekread.Dispose();
+            dravalio.schoolmaster.db_out_in.Form1 dbinout = new dravalio.schoolmaster.db_out_in.Form1(1, this.Location, this.Size);
+            dbinout.load_cloudbackdb_copy_ornot(false);
+            dbinout.Dispose();
 
             // Set whether or not the load did anything, so Form1_FormClosed always copies into the
             // working folder after a cloud load.
@@ -894,9 +894,9 @@ namespace dravalio.schoolmaster.load_backupdb
             new dravalio.schoolmaster.arrange_ending.Form1(1, userdirr).copy_userdir();
 
             // copy_userdir runs first so the cloud backup reads the refreshed user folder.
-            dravalio.schoolmaster.db_out_in.Form1 weekread = new dravalio.schoolmaster.db_out_in.Form1(1, this.Location, this.Size);
-            weekread.backupdb_cloud(true);
-            weekread.Dispose();
+            dravalio.schoolmaster.db_out_in.Form1 dbinout = new dravalio.schoolmaster.db_out_in.Form1(1, this.Location, this.Size);
+            dbinout.backupdb_cloud(true);
+            dbinout.Dispose();
 
             // A new background thread reloads the labels. An earlier one may still be running, and
             // each will Invoke its own update.
@@ -916,8 +916,8 @@ namespace dravalio.schoolmaster.load_backupdb
             if (!locked) return;
 
 
-            string tj = linkLabel2.Text + " 에 저장된 자료를 불러오겠습니까?";
-            kjuclass.Form1 popup = new kjuclass.Form1(2, true, tj, "예", "아니오", "취소", kjuclass.Form1.poptext_aligion.Community);
+            string question = linkLabel2.Text + " 에 저장된 자료를 불러오겠습니까?";
+            kjuclass.Form1 popup = new kjuclass.Form1(2, true, question, "예", "아니오", "취소", kjuclass.Form1.poptext_aligion.Community);
             popup.kju_margin_x = 20;
             popup.kju_image_view = true;
             popup.kju_image_size = new System.Drawing.Size(40, 40);
@@ -944,9 +944,9 @@ namespace dravalio.schoolmaster.load_backupdb
             // 불러오기
             // ---------------------------
 
-            dravalio.schoolmaster.db_out_in.Form1 weekread = new dravalio.schoolmaster.db_out_in.Form1(1, this.Location, this.Size);
-            weekread.auto_load_cloudbackdb_copy_ornot(false);
-            weekread.Dispose();
+            dravalio.schoolmaster.db_out_in.Form1 dbinout = new dravalio.schoolmaster.db_out_in.Form1(1, this.Location, this.Size);
+            dbinout.auto_load_cloudbackdb_copy_ornot(false);
+            dbinout.Dispose();
 
             this.copy_to_workingdir = true;
             this.DialogResult = DialogResult.OK;
@@ -969,8 +969,8 @@ namespace dravalio.schoolmaster.load_backupdb
             locked = class111.loginuserok();
             if (!locked) return;
 
-            string tj = label_.Text + " 에 작업했던 자료를 불러오겠습니까?";
-            kjuclass.Form1 popup = new kjuclass.Form1(2, true, tj, "예", "아니오", "취소", kjuclass.Form1.poptext_aligion.Community);
+            string question = label_.Text + " 에 작업했던 자료를 불러오겠습니까?";
+            kjuclass.Form1 popup = new kjuclass.Form1(2, true, question, "예", "아니오", "취소", kjuclass.Form1.poptext_aligion.Community);
             popup.kju_margin_x = 20;
             popup.kju_image_view = true;
             popup.kju_image_size = new System.Drawing.Size(40, 40);
@@ -992,9 +992,9 @@ namespace dravalio.schoolmaster.load_backupdb
             this.load_backdb();
             Cursor.Current = Cursors.Default;  // 원상 복귀
 
-            dravalio.schoolmaster.db_out_in.Form1 weekread = new dravalio.schoolmaster.db_out_in.Form1(1, this.Location, this.Size);
-            weekread.load_cloudbackdb_copy_ornot(false, backup_label_tag);
-            weekread.Dispose();
+            dravalio.schoolmaster.db_out_in.Form1 dbinout = new dravalio.schoolmaster.db_out_in.Form1(1, this.Location, this.Size);
+            dbinout.load_cloudbackdb_copy_ornot(false, backup_label_tag);
+            dbinout.Dispose();
 
             this.copy_to_workingdir = true;
             this.DialogResult = DialogResult.OK;
@@ -1005,15 +1005,15 @@ namespace dravalio.schoolmaster.load_backupdb
         // --------------------------
         private void linkLabel2_MouseEnter(object sender, EventArgs e)
         {
-            LinkLabel llll = (LinkLabel)sender;
+            LinkLabel link = (LinkLabel)sender;
             // Gold marks the hovered link. Lavender restores panel1's background color.
-            llll.BackColor = System.Drawing.Color.Gold;
+            link.BackColor = System.Drawing.Color.Gold;
         }
 
         private void linkLabel2_MouseLeave(object sender, EventArgs e)
         {
-            LinkLabel llll = (LinkLabel)sender;
-            llll.BackColor = System.Drawing.Color.Lavender;
+            LinkLabel link = (LinkLabel)sender;
+            link.BackColor = System.Drawing.Color.Lavender;
         }
     }
 }

@@ -103,9 +103,9 @@ namespace dravalio.schoolmaster.db_out_in
             }
         }
 
-        private void show_popup_message(string aa, kjuclass.Form1.image_selection icon)
+        private void show_popup_message(string message, kjuclass.Form1.image_selection icon)
         {
-            kjuclass.Form1 popup = new kjuclass.Form1(1, true, aa, "확 인", "아니오", "취소", kjuclass.Form1.poptext_aligion.Community);
+            kjuclass.Form1 popup = new kjuclass.Form1(1, true, message, "확 인", "아니오", "취소", kjuclass.Form1.poptext_aligion.Community);
             popup.kju_margin_x = 20;
             popup.kju_image_view = true;
             popup.kju_image_size = new Size(40, 40);
